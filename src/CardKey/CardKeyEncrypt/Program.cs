@@ -33,9 +33,6 @@ namespace EncryptSecret {
             byte[] protectThis2 = ProtectedData.Protect(protectTheseInByte2, additionalEntropy, DataProtectionScope.CurrentUser);
             byte[] protectThis3 = ProtectedData.Protect(protectTheseInByte3, additionalEntropy, DataProtectionScope.CurrentUser);
 
-            byte[] newLine = Encoding.ASCII.GetBytes(Environment.NewLine);
-
-
             FileStream fs = File.OpenWrite(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + @"\CardKeyEncryted.txt");
             fs.Write(protectThis1, 0, protectThis1.Length); //Writes the file;  
             fs.Write(protectThis2, 0, protectThis2.Length);
