@@ -26,17 +26,17 @@ namespace EncryptSecret {
             protectTheseInByte2 = Encoding.ASCII.GetBytes(sourceText[1]);
             protectTheseInByte3 = Encoding.ASCII.GetBytes(sourceText[2]);
 
-            byte[] protectThis1 =
+            byte[] protectedBytes1 =
                 ProtectedData.Protect(protectTheseInByte1, additionalEntropy,
                     DataProtectionScope
                         .CurrentUser); //Protect for the current user with Entropy.
-            byte[] protectThis2 = ProtectedData.Protect(protectTheseInByte2, additionalEntropy, DataProtectionScope.CurrentUser);
-            byte[] protectThis3 = ProtectedData.Protect(protectTheseInByte3, additionalEntropy, DataProtectionScope.CurrentUser);
+            byte[] protectedBytes2 = ProtectedData.Protect(protectTheseInByte2, additionalEntropy, DataProtectionScope.CurrentUser);
+            byte[] protectedBytes3 = ProtectedData.Protect(protectTheseInByte3, additionalEntropy, DataProtectionScope.CurrentUser);
 
             FileStream fs = File.OpenWrite(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + @"\CardKeyEncryted.txt");
-            fs.Write(protectThis1, 0, protectThis1.Length); //Writes the file;  
-            fs.Write(protectThis2, 0, protectThis2.Length);
-            fs.Write(protectThis3, 0, protectThis3.Length);
+            fs.Write(protectedBytes1, 0, protectedBytes1.Length); //Writes the file;  
+            fs.Write(protectedBytes2, 0, protectedBytes2.Length);
+            fs.Write(protectedBytes3, 0, protectedBytes3.Length);
 
             fs.Close();
         }
